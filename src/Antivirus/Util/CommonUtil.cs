@@ -27,7 +27,7 @@ namespace YouTube_Downloader.Antivirus.Util
         {
             string strAssemblyPath = System.Reflection.Assembly.GetExecutingAssembly().Location;  // using reflection to get assembly path
             // Drops the file name. For example, C:\App\Scanner.exe becomes C:\App.
-            strAssemblyPath = strAssemblyPath.Substring(0, strAssemblyPath.LastIndexOf("\\"));
+            strAssemblyPath = strAssemblyPath.Substring(0, strAssemblyPath.LastIndexOf(Path.DirectorySeparatorChar));
             return strAssemblyPath;
         }
 
@@ -36,7 +36,7 @@ namespace YouTube_Downloader.Antivirus.Util
             string CommonAppDataPath = Application.CommonAppDataPath;	// Retrieving Common App Directory Path By Windows Form Class
             // Application.CommonAppDataPath ends in a version folder. Cutting the last segment
             // gives a folder shared by every version.
-            CommonAppDataPath = CommonAppDataPath.Substring(0, CommonAppDataPath.LastIndexOf("\\"));	// Removing From Last "\"
+            CommonAppDataPath = CommonAppDataPath.Substring(0, CommonAppDataPath.LastIndexOf(Path.DirectorySeparatorChar));	// Removing From Last Separator
             // The folder is created if it is missing, so callers can write to it at once.
             if (!System.IO.Directory.Exists(CommonAppDataPath))	// Checking Directory Exists
             {
@@ -49,7 +49,7 @@ namespace YouTube_Downloader.Antivirus.Util
         {
             string UserAppDataPath = Application.UserAppDataPath;	// Retrieving User Directory Path By Windows Form Class
             // Drops the version segment in the same way as the common path above.
-            UserAppDataPath = UserAppDataPath.Substring(0, UserAppDataPath.LastIndexOf("\\"));
+            UserAppDataPath = UserAppDataPath.Substring(0, UserAppDataPath.LastIndexOf(Path.DirectorySeparatorChar));
             if (!System.IO.Directory.Exists(UserAppDataPath))
             {
                 System.IO.Directory.CreateDirectory(UserAppDataPath);

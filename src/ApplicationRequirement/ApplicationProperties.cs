@@ -1,0 +1,6 @@
+namespace YouTube_Downloader.ApplicationRequirement
+{
+    public class ApplicationProperties
+    {
+    }
+}
