@@ -26,9 +26,13 @@ ANSWERS = {
 
 class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
-        content_type, body = ANSWERS.get(urlsplit(self.path).path, ('text/plain', 'Not found'))
+        answer = ANSWERS.get(urlsplit(self.path).path)
+        if answer is None:
+            self.send_error(404)
+            return
+        content_type, body = answer
         data = body.encode('utf-8')
-        self.send_response(200 if body != 'Not found' else 404)
+        self.send_response(200)
         self.send_header('Content-Type', content_type + '; charset=utf-8')
         self.send_header('Content-Length', str(len(data)))
         self.end_headers()
