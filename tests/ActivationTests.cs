@@ -24,9 +24,7 @@ namespace YouTube_Downloader.Tests
 
         public void Dispose()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                form.Close();
-            Properties.Settings.Default.Reset();
+            CloseWindowsAndResetSettings();
         }
 
         static void EnterKey(Form form, params string[] parts)

@@ -12,9 +12,7 @@ namespace YouTube_Downloader.Tests
     {
         public void Dispose()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                form.Close();
-            Properties.Settings.Default.Reset();
+            CloseWindowsAndResetSettings();
         }
 
         static void Type(Form form, string keys)

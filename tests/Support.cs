@@ -63,6 +63,16 @@ namespace YouTube_Downloader.Tests
             Program.SQLiteHandling();
         }
 
+        /// <summary>
+        /// Leaves no window open and the settings at their defaults for the next test.
+        /// </summary>
+        public static void CloseWindowsAndResetSettings()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Close();
+            Properties.Settings.Default.Reset();
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             return target.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
