@@ -118,6 +118,8 @@ namespace YouTube_Downloader
         }
         static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
+            ErrorLog.CreateLogFile("Program-Application_ThreadException: " + e.Exception.Message);
+            MessageBox.Show(e.Exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 #endregion
     }

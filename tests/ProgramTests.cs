@@ -2,7 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Xunit;
+using YouTube_Downloader.Antivirus.Util;
 
 namespace YouTube_Downloader.Tests
 {
@@ -60,6 +64,36 @@ namespace YouTube_Downloader.Tests
             {
                 if (!program.HasExited)
                     program.Kill();
+            }
+        }
+
+        [Fact]
+        public void AnExceptionOnTheWindowThreadIsLoggedAndShown()
+        {
+            // Joined as Main joins it.
+            ThreadExceptionEventHandler handler = (ThreadExceptionEventHandler)Delegate.CreateDelegate(typeof(ThreadExceptionEventHandler), typeof(Program).GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static));
+            string log = Path.Combine(new CommonUtil().GetCommonAppDataPath(), "ErrorLog.txt");
+            File.Delete(log);
+            Application.ThreadException += handler;
+            try
+            {
+                var shown = Support.MessagesShownBy(() =>
+                {
+                    using (Form failing = new Form())
+                    {
+                        bool thrown = false;
+                        failing.Paint += delegate { if (!thrown) { thrown = true; throw new InvalidOperationException("window thread fault"); } };
+                        failing.Show();
+                        while (!thrown)
+                            Application.DoEvents();
+                    }
+                });
+                Assert.Equal(new[] { "window thread fault" }, shown);
+                Assert.Contains("Program-Application_ThreadException: window thread fault", File.ReadAllText(log));
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
             }
         }
     }

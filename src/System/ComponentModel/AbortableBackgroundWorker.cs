@@ -53,30 +53,35 @@ namespace System.ComponentModel
             try
             {
                 base.OnDoWork(e);
-                this.workerThread = null;
             }
             catch (ThreadAbortException)
             {
                 e.Cancel = true; //We must set Cancel property to true!
                 Thread.ResetAbort(); //Prevents ThreadAbortException propagation
             }
+            finally
+            {
+                // Cleared however the handler ends, so a later Abort cannot reach a thread that
+                // has gone back to other work.
+                this.workerThread = null;
+            }
         }
 
         public void Abort()
         {
-            if (IsBusy == false)
-                return;
-
-            // Sets CancellationPending first, so a handler that polls it can stop on its own.
-            this.CancelAsync();
+            // Sets CancellationPending first, so a handler that polls it can stop on its own. Only
+            // RunWorkerAsync clears that flag again, so a RunWork run is reached by the abort alone.
+            if (IsBusy)
+                this.CancelAsync();
             try
             {
-                if (this.workerThread != null)
+                // Read once, so a handler that ends between the test and the abort cannot make it null.
+                Thread thread = Interlocked.Exchange(ref this.workerThread, null);
+                if (thread != null)
                 {
                     // The abort surfaces as ThreadAbortException inside OnDoWork, which turns it
                     // into a cancellation rather than an error.
-                    this.workerThread.Abort();
-                    this.workerThread = null;
+                    thread.Abort();
                 }
             }
             catch
