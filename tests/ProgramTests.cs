@@ -11,7 +11,8 @@ using YouTube_Downloader.Antivirus.Util;
 namespace YouTube_Downloader.Tests
 {
     /// <summary>
-    /// Runs the program as a user does and works its windows with xdotool.
+    /// Runs the program as a user does and works its windows with xdotool; checks the handler
+    /// that Main joins to the window thread in this process.
     /// </summary>
     public class ProgramTests
     {
