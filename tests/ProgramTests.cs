@@ -25,10 +25,9 @@ namespace YouTube_Downloader.Tests
         {
             using (Process xdotool = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
-                string output = xdotool.StandardOutput.ReadToEnd();
                 if (!xdotool.WaitForExit(20000))
                     xdotool.Kill();
-                return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                return xdotool.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
         }
 

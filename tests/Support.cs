@@ -70,6 +70,8 @@ namespace YouTube_Downloader.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 form.Close();
+            // Sends the closes to the X server, so no stale window is left on the screen.
+            Application.DoEvents();
             Properties.Settings.Default.Reset();
         }
 
