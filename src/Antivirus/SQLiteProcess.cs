@@ -181,9 +181,9 @@ namespace YouTube_Downloader.Antivirus
 				
 				// This setting chooses between the full and the partial history query.
 				if (Properties.Settings.Default.AntAllowFullHistory) // If Full History Is Allowed
-					strScanHistoryQuery = Queries.ScanHistoryFull.ToString();	// Give Query For Full History
+					strScanHistoryQuery = Queries.ScanHistoryFull;	// Give Query For Full History
 				else	// If Full History Not Is Allowed
-					strScanHistoryQuery = Queries.ScanHistoryPartial.ToString();	// Get Query For Partial History
+					strScanHistoryQuery = Queries.ScanHistoryPartial;	// Get Query For Partial History
 		    }		// Try Close
 			catch (Exception ex)	
 			{
@@ -198,19 +198,13 @@ namespace YouTube_Downloader.Antivirus
 		public SQLiteDataReader GetScanResult()
 		{
 			//executing the query
-			return _DataConnection.SelectQuery(Queries.ScanResultSelect.ToString());
+			return _DataConnection.SelectQuery(Queries.ScanResultSelect);
         }//method
 
         public int GetResultsRowCount()	// Defining Method Returning Completed Scan Results Count
 		{
-                string strGetHistoryCountQuery = string.Empty;
-		
-				strGetHistoryCountQuery = "Select count(*) From CompletedScanResults";
-			
-		
 			//executing the query
-			int value = _DataConnection.SelectQueryCount(strGetHistoryCountQuery);	// Get Count Using The Query
-			return value;
+			return _DataConnection.SelectQueryCount("Select count(*) From CompletedScanResults");	// Get Count Using The Query
 		}//method close
 
         /// <summary>
