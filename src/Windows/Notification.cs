@@ -202,7 +202,6 @@ namespace YouTube_Downloader.Windows
             }
         }
         
-        #region start
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
@@ -280,7 +279,6 @@ namespace YouTube_Downloader.Windows
             this.ResumeLayout(false);
 
         }
-        #endregion
         #endregion
     }
 }
